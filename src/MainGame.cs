@@ -27,6 +27,14 @@ public static class MainGame
 
     public static GameObject loadScene()
     {
+        GameObject scene = createScene();
+        scene.SetActive(true);
+        return scene;
+    }
+
+    // Everything the scene holds before it starts, so an inspector field can still be changed before Awake.
+    public static GameObject createScene()
+    {
         using (StringReader reader = new StringReader(Resources.Load<TextAsset>("locale_en").text))
         {
             locale = (Locale)new XmlSerializer(typeof(Locale)).Deserialize(reader);
@@ -68,7 +76,6 @@ public static class MainGame
         for (int i = 0; i < fxNames.Length; i++)
             audio.fx[i] = new AudioClip { name = fxNames[i] };
 
-        scene.SetActive(true);
         return scene;
     }
 

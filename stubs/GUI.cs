@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public class Drawn
     {
-        public string kind, text;
+        public string kind, text, style;
         public Rect rect;
     }
 
@@ -87,7 +87,7 @@ namespace UnityEngine
             }
         }
 
-        static bool Record(string kind, Rect position, string text, out Rect abs)
+        static bool Record(string kind, Rect position, string text, out Rect abs, GUIStyle style = null)
         {
             abs = new Rect(Top.rect.x + position.x, Top.rect.y + position.y, position.width, position.height);
             Rect c = Top.clip;
@@ -95,7 +95,7 @@ namespace UnityEngine
             {
                 return false;
             }
-            EngineLoop.screen.Add(new Drawn { kind = kind, text = text ?? "", rect = abs });
+            EngineLoop.screen.Add(new Drawn { kind = kind, text = text ?? "", rect = abs, style = style?.name });
             return true;
         }
 
@@ -104,7 +104,7 @@ namespace UnityEngine
 
         public static bool Button(Rect position, string text, GUIStyle style)
         {
-            if (!Record("button", position, text, out Rect abs) || click == null || !abs.Contains(click.Value) || !Top.clip.Contains(click.Value))
+            if (!Record("button", position, text, out Rect abs, style) || click == null || !abs.Contains(click.Value) || !Top.clip.Contains(click.Value))
             {
                 return false;
             }
@@ -113,7 +113,7 @@ namespace UnityEngine
         }
 
         public static void Label(Rect position, string text) => Record("label", position, text, out _);
-        public static void Label(Rect position, string text, GUIStyle style) => Record("label", position, text, out _);
+        public static void Label(Rect position, string text, GUIStyle style) => Record("label", position, text, out _, style);
 
         public static void DrawTexture(Rect position, Texture image)
         {
@@ -123,16 +123,16 @@ namespace UnityEngine
             }
         }
 
-        internal static void LayoutLabel(string text)
+        internal static void LayoutLabel(string text, GUIStyle style)
         {
-            Label(new Rect(0, Top.layoutY, Top.rect.width, 20), text);
+            Label(new Rect(0, Top.layoutY, Top.rect.width, 20), text, style);
             Top.layoutY += 20;
         }
     }
 
     public static class GUILayout
     {
-        public static void Label(string text) => GUI.LayoutLabel(text);
-        public static void Label(string text, GUIStyle style) => GUI.LayoutLabel(text);
+        public static void Label(string text) => GUI.LayoutLabel(text, null);
+        public static void Label(string text, GUIStyle style) => GUI.LayoutLabel(text, style);
     }
 }
