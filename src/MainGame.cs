@@ -22,7 +22,7 @@ public static class MainGame
         "menuChatbackground 400 100", "boxesUpgradeBackground 400 320", "boxes*Title 400 50", "boxesClose 30 30",
         "boxesInfoActionButton 180 60", "boxesUpgradeButton 120 60", "alertBackground* 420 260",
         "alert*Texture 110 50", "missionsBackground 640 420", "missionsClose 40 40", "missionsLeft 50 50",
-        "missionsRight 50 50", "tutorialBackground 700 460", "tutorialButton* 180 50", "backgroundResearch 380 60"
+        "missionsRight 50 50", "tutorialBackground 700 420", "tutorialButton* 180 50", "backgroundResearch 380 60"
     };
 
     public static GameObject loadScene()
