@@ -48,7 +48,7 @@ public static class Host
     {
         foreach (Drawn d in EngineLoop.screen)
         {
-            if (d.kind != "button" && (d.text == text || d.text.Split('\n')[0] == text))
+            if (d.text == text || d.text.Split('\n')[0] == text)
                 return d;
         }
         return null;

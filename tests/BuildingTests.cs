@@ -254,7 +254,7 @@ public class BuildingTests : SceneTest
         Build b = ready("Bakery", 400, 300);
         b.employeesHided = 2;
         click("Details");
-        press("Fire employee\nCost: $20");
+        click("Fire employee\nCost: $20");
         Assert.Equal(8480, MainGame.globalMoney);
         Assert.False(shows("DETAILS"));
         Host.wait(b.actionTime + 0.1f);
@@ -267,7 +267,7 @@ public class BuildingTests : SceneTest
         start();
         Build b = ready("Bakery", 400, 300);
         click("Details");
-        press("Close\n$750");
+        click("Close\n$750");
         Assert.True(shows("Close this building? You get back half of its cost."));
         Assert.Contains(b, buildManager.builds);
         click("Yes");
@@ -284,11 +284,11 @@ public class BuildingTests : SceneTest
     {
         start();
         Build tree = ready("Oak Tree", 700, 300);
-        press("Close\n$150");
+        click("Close\n$150");
         Assert.True(shows("Remove this item? You get back half of its cost."));
         click("No");
         Assert.Contains(tree, buildManager.builds);
-        press("Close\n$150");
+        click("Close\n$150");
         click("Yes");
         Assert.Equal(9850, MainGame.globalMoney);
         Assert.Empty(buildManager.builds);
@@ -393,12 +393,6 @@ public class BuildingTests : SceneTest
     }
 
     private static float right(string name) => drawn(name).rect.x + drawn(name).rect.width;
-
-    private static void press(string text)
-    {
-        Drawn button = EngineLoop.screen.First(d => d.kind == "button" && d.text == text);
-        Host.click(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2);
-    }
 
     private static Drawn balloonOver(Build b)
     {

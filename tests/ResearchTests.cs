@@ -19,11 +19,11 @@ public class ResearchTests : SceneTest
         start(full: true);
         click("Info");
         click("Missions");
-        Assert.True(shows("Reach 20000 in cash. Reward: $1000") && shows("1 / 3"));
+        Assert.True(shows("Reach $20000 in cash. Reward: $1000") && shows("1 / 3"));
         click("missionsRight");
         Assert.True(shows("Build a Bakery. Reward: $500") && shows("2 / 3"));
         click("missionsLeft");
-        Assert.True(shows("Reach 20000 in cash. Reward: $1000") && shows("1 / 3"));
+        Assert.True(shows("Reach $20000 in cash. Reward: $1000") && shows("1 / 3"));
     }
 
     [Fact]
@@ -35,7 +35,7 @@ public class ResearchTests : SceneTest
         Assert.Equal(10000 - 1500 + 500, MainGame.globalMoney);
         click("Info");
         click("Missions");
-        Assert.True(shows("Reach 20000 in cash. Reward: $1000") && shows("1 / 2"));
+        Assert.True(shows("Reach $20000 in cash. Reward: $1000") && shows("1 / 2"));
         MainGame.globalMoney = 50000;
         Host.frame();
         Host.frame();
