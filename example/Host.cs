@@ -85,10 +85,7 @@ public static class Host
     {
         StringBuilder sb = new StringBuilder();
         foreach (Build b in UnityEngine.Object.FindObjectsOfType<Build>())
-        {
-            if (b.gameObject.activeSelf)
-                sb.AppendLine("building " + b.properties.id + " " + MainGame.locale.gameplay.general.builds.stores[b.properties.id] + " " + b.buildStatus + " at " + point(b.transform.position));
-        }
+            sb.AppendLine("building " + b.properties.id + " " + MainGame.locale.gameplay.general.builds.stores[b.properties.id] + " " + b.buildStatus + " at " + point(b.transform.position));
         foreach (People p in UnityEngine.Object.FindObjectsOfType<People>())
             sb.AppendLine("shopper wants " + p.interesting + (p.entering ? " (inside)" : "") + " at " + point(p.thisTransform.position));
         ConstructManager construct = scene.GetComponent<ConstructManager>();

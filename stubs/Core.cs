@@ -28,10 +28,6 @@ namespace UnityEngine
         public Transform transform { get; }
         public bool activeSelf { get; private set; } = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -164,10 +160,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in snapshot.Where(b => Live(b) && !b.started))
             {
                 b.started = true;
-                if (Call(b, 1) is IEnumerator routine)
-                {
-                    b.StartCoroutine(routine);
-                }
+                Call(b, 1);
             }
             foreach (MonoBehaviour b in snapshot.Where(b => Live(b) && b.started))
             {
@@ -238,12 +231,7 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines.ToArray())
             {
                 c.done |= c.owner.destroyed || !c.owner.gameObject.activeSelf;
-                bool ready = c.wait switch
-                {
-                    WaitForEndOfFrame => endOfFrame,
-                    Coroutine inner => !endOfFrame && inner.done,
-                    _ => !endOfFrame && c.frame < frame && Time.time >= c.until
-                };
+                bool ready = c.wait is WaitForEndOfFrame ? endOfFrame : !endOfFrame && c.frame < frame && Time.time >= c.until;
                 if (!c.done && ready)
                 {
                     Step(c);

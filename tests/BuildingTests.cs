@@ -379,13 +379,6 @@ public class BuildingTests : SceneTest
         Assert.False(night.isOpen);
     }
 
-    private Build ready(string name, float x, float y)
-    {
-        Build b = place(name, x, y);
-        Host.wait(b.properties.timeToPrepare + 0.1f);
-        return b;
-    }
-
     private static string[] slot(string name)
     {
         Rect r = drawn(name).rect;

@@ -30,8 +30,7 @@ public class ResearchTests : SceneTest
     public void metMissionPaysRewardAndLeavesUntilNoneLeft()
     {
         start(full: true);
-        Build bakery = place("Bakery", 640, 300);
-        Host.wait(bakery.properties.timeToPrepare + 0.1f);
+        Build bakery = ready("Bakery", 640, 300);
         Assert.Equal(10000 - 1500 + 500, MainGame.globalMoney);
         click("Info");
         click("Missions");
@@ -86,8 +85,7 @@ public class ResearchTests : SceneTest
         click("Research");
         click("Stock");
         click("Security");
-        Build bakery = place("Bakery", 640, 300);
-        Host.wait(bakery.properties.timeToPrepare + 0.1f);
+        Build bakery = ready("Bakery", 640, 300);
         click("Upgrade");
         Assert.True(shows("Stock\n50+30"));
         Assert.False(shows("Security"));

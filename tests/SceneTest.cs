@@ -43,11 +43,17 @@ public abstract class SceneTest
         return buildManager.buildSelected;
     }
 
-    // Places the building, waits until it is ready and hires one employee through the panel.
-    protected Build openStore(string name, float x, float y)
+    protected Build ready(string name, float x, float y)
     {
         Build b = place(name, x, y);
         Host.wait(b.properties.timeToPrepare + 0.1f);
+        return b;
+    }
+
+    // Places the building, waits until it is ready and hires one employee through the panel.
+    protected Build openStore(string name, float x, float y)
+    {
+        Build b = ready(name, x, y);
         click("Hire");
         click("Yes");
         Host.wait(b.actionTime + 0.1f);
