@@ -57,11 +57,11 @@ public class GameManager : MonoBehaviour
             data.builds.Add(new SaveBuild { id = b.properties.id, x = b.transform.position.x, y = b.transform.position.y,
                 status = b.buildStatus, employeesHided = b.employeesHided, stock = b.stock, conservation = b.conservation, vault = b.vault });
         }
-        StringWriter xml = new StringWriter();
+        MemoryStream xml = new MemoryStream();
         new XmlSerializer(typeof(SaveGame)).Serialize(xml, data);
         // Serializing and writing take a frame each, so neither holds up a frame on its own.
         yield return null;
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, "save.xml"), xml.ToString());
+        File.WriteAllBytes(Path.Combine(Application.persistentDataPath, "save.xml"), xml.ToArray());
         saving = false;
     }
 }

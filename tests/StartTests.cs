@@ -1,4 +1,5 @@
 using System.IO;
+using System.Xml.Serialization;
 using UnityEngine;
 using Xunit;
 
@@ -35,7 +36,10 @@ public class StartTests : SceneTest
         Assert.False(shows(MainGame.locale.mainmenu.general.save));
         Host.frame();
         Assert.True(shows(MainGame.locale.mainmenu.general.save));
-        Assert.Contains("<money>10000</money>", File.ReadAllText(file));
+        using (FileStream saved = File.OpenRead(file))
+        {
+            Assert.Equal(10000, ((GameManager.SaveGame)new XmlSerializer(typeof(GameManager.SaveGame)).Deserialize(saved)).money);
+        }
     }
 
     [Fact]
