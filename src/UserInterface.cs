@@ -838,11 +838,10 @@ public class UserInterface : MonoBehaviour
                     rectMenuBuildModeScroll.x += tch.deltaPosition.x;
                     disabledPurchaseButton = true;
                 }
-                else
+                else if (tch.phase == TouchPhase.Began)
                 {
-                    // Any non-move frame, including Began and Ended, clears the flag. The buy
-                    // click is checked in OnGUI, which can run on the Ended frame after this
-                    // reset.
+                    // Only a new touch clears the flag. It stays set on the Ended frame, whose
+                    // release OnGUI reads as a click, and clears once no finger is down.
                     disabledPurchaseButton = false;
                 }
                 return;
@@ -976,11 +975,14 @@ public class UserInterface : MonoBehaviour
         // section below sets its own skin, so this one is only the default for the first.
         GUI.depth = 0;
         GUI.skin = globalSkin;
+        // An open alert is modal: the controls drawn beneath it take no clicks.
+        GUI.enabled = alerts.Count == 0;
         OnGUIIcons();
         OnGUITimerBox();
         OnGUIChat();
         OnGUIMenuBar();
         OnGUIBoxes();
+        GUI.enabled = true;
         OnGUIAlerts();        
     }
 
@@ -1230,8 +1232,7 @@ public class UserInterface : MonoBehaviour
     /// <summary>
     /// Draws whichever single panel boxStatusType names. Each case first checks that the bar mode
     /// still matches and closes itself if not. Returning early inside a case is only safe before
-    /// any BeginGroup. The close-button returns below happen inside the title group and leave it
-    /// unclosed.
+    /// any BeginGroup. The close-button returns below end the title group first.
     /// </summary>
     public void OnGUIBoxes()
     {
@@ -1352,6 +1353,7 @@ public class UserInterface : MonoBehaviour
                     if (close)
                     {
                         boxStatusType = BoxStatus.none;
+                        GUI.EndGroup();
                         return;
                     }
                     GUI.EndGroup();
@@ -1436,6 +1438,7 @@ public class UserInterface : MonoBehaviour
                     if (close)
                     {
                         boxStatusType = BoxStatus.none;
+                        GUI.EndGroup();
                         return;
                     }
                     GUI.EndGroup();
@@ -1490,6 +1493,7 @@ public class UserInterface : MonoBehaviour
                     if (close)
                     {
                         boxStatusType = BoxStatus.none;
+                        GUI.EndGroup();
                         return;
                     }
                     GUI.EndGroup();
@@ -1713,6 +1717,7 @@ public class UserInterface : MonoBehaviour
                     if (close)
                     {
                         boxStatusType = BoxStatus.none;
+                        GUI.EndGroup();
                         return;
                     }
                     GUI.EndGroup();
@@ -1809,6 +1814,7 @@ public class UserInterface : MonoBehaviour
                     if (close)
                     {
                         boxStatusType = BoxStatus.none;
+                        GUI.EndGroup();
                         return;
                     }
                     GUI.EndGroup();

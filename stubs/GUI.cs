@@ -42,6 +42,7 @@ namespace UnityEngine
         static GUISkin current, fallback;
         static Vector2? click;
         public static int depth;
+        public static bool enabled = true;
 
         public static GUISkin skin
         {
@@ -58,7 +59,12 @@ namespace UnityEngine
             click = null;
         }
 
-        internal static void BeginFrame() => click = Input.GetMouseButtonDown(0) ? new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y) : null;
+        // A touch that ends is the release that IMGUI reads as a click, as Unity's touch-to-mouse events do.
+        internal static void BeginFrame()
+        {
+            Vector2? ended = Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended ? Input.GetTouch(0).position : null;
+            click = Input.GetMouseButtonDown(0) ? new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y) : ended == null ? null : new Vector2(ended.Value.x, Screen.height - ended.Value.y);
+        }
 
         internal static void BeginCall()
         {
@@ -104,7 +110,7 @@ namespace UnityEngine
 
         public static bool Button(Rect position, string text, GUIStyle style)
         {
-            if (!Record("button", position, text, out Rect abs, style) || click == null || !abs.Contains(click.Value) || !Top.clip.Contains(click.Value))
+            if (!Record("button", position, text, out Rect abs, style) || !enabled || click == null || !abs.Contains(click.Value) || !Top.clip.Contains(click.Value))
             {
                 return false;
             }

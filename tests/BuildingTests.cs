@@ -69,6 +69,7 @@ public class BuildingTests : SceneTest
         float first = drawn("Bakery").rect.x;
         float end = drawn("menuBuildModeRightTexture").rect.x;
         Host.drag(700, 700, -300);
+        Assert.Null(scene.GetComponent<ConstructManager>().buildData);
         Assert.False(shows("Bakery"));
         Assert.True(right("Perfumery") < end - 2);
         Host.wait(1);

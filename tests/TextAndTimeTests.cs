@@ -92,6 +92,8 @@ public class TextAndTimeTests : SceneTest
         ui.addAlert(asking("enemy", 4));
         ui.addAlert(asking("accepted", 1));
         Host.frame();
+        click("Build");
+        Assert.False(shows("Bakery"));
         answer("plain", "alertBackgroundTexture", "alertOkTexture");
         answer("refused", "alertBackgroundTexture", "No");
         answer("green", "alertBackgroundSustentabilidade", "alertOkTexture");
