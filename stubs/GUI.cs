@@ -62,8 +62,8 @@ namespace UnityEngine
         // A touch that ends is the release that IMGUI reads as a click, as Unity's touch-to-mouse events do.
         internal static void BeginFrame()
         {
-            Vector2? ended = Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended ? Input.GetTouch(0).position : null;
-            click = Input.GetMouseButtonDown(0) ? new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y) : ended == null ? null : new Vector2(ended.Value.x, Screen.height - ended.Value.y);
+            Vector2? point = Input.GetMouseButtonDown(0) ? Input.mousePosition : Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended ? Input.GetTouch(0).position : null;
+            click = point == null ? null : new Vector2(point.Value.x, Screen.height - point.Value.y);
         }
 
         internal static void BeginCall()
