@@ -2270,8 +2270,8 @@ public class UserInterface : MonoBehaviour
         {
             GUI.BeginGroup(rectMissionsButton);
             GUI.DrawTexture(rectResearchButtonTexture, settingsHelp.texture);
-            bool teste = GUI.Button(rectResearchButtonTexture, GUIContent.none);
-            if (teste)
+            bool helpClick = GUI.Button(rectResearchButtonTexture, GUIContent.none);
+            if (helpClick)
             {
                 boxStatusType = BoxStatus.tutorial;
                 keyToTutorial = 0;
@@ -2285,9 +2285,9 @@ public class UserInterface : MonoBehaviour
         {
             GUI.BeginGroup(rectResearchButton);
             GUI.DrawTexture(rectResearchButtonTexture, settingsBuy.texture);
-            bool teste = GUI.Button(rectResearchButtonTexture, GUIContent.none);
+            bool buyClick = GUI.Button(rectResearchButtonTexture, GUIContent.none);
 
-            if (teste)
+            if (buyClick)
             {
                 _audioManager.playFx(AudioManager.FxType.clickButton);
                 Application.OpenURL("https://play.google.com/store/apps/details?id=com.zenderix.commanager");
@@ -2302,9 +2302,9 @@ public class UserInterface : MonoBehaviour
             {
                 GUI.BeginGroup(rectResearchButton);
                 GUI.DrawTexture(rectResearchButtonTexture, settingsSave.texture);
-                bool teste = GUI.Button(rectResearchButtonTexture, GUIContent.none);
+                bool saveClick = GUI.Button(rectResearchButtonTexture, GUIContent.none);
 
-                if (teste)
+                if (saveClick)
                 {
                     _audioManager.playFx(AudioManager.FxType.clickButton);
                     _gameManager.saveCall();
@@ -2534,8 +2534,8 @@ public class UserInterface : MonoBehaviour
         {
 			GUI.BeginGroup(rectMissionsButton);
             GUI.DrawTexture(rectResearchButtonTexture, missionButtonTexture.texture); 
-			bool teste = GUI.Button(rectResearchButtonTexture, GUIContent.none);
-			if(teste)
+			bool missionsClick = GUI.Button(rectResearchButtonTexture, GUIContent.none);
+			if(missionsClick)
 			{
 				boxStatusType = BoxStatus.missions;
                 keyToMissions = 0;
@@ -2550,8 +2550,8 @@ public class UserInterface : MonoBehaviour
 		{
 			GUI.BeginGroup(rectResearchButton);
 			GUI.DrawTexture(rectResearchButtonTexture, researchButtonTexture.texture);
-			bool teste = GUI.Button(rectResearchButtonTexture, GUIContent.none);
-			if(teste)
+			bool researchClick = GUI.Button(rectResearchButtonTexture, GUIContent.none);
+			if(researchClick)
 			{
 				boxStatusType = BoxStatus.research;
                 _audioManager.playFx(AudioManager.FxType.clickButton);
@@ -2656,18 +2656,18 @@ public class UserInterface : MonoBehaviour
 			{
 			
 				GUI.DrawTexture(rectMenuSelectingConfirm, buildButtonTouch.texture);
-				bool teste = GUI.Button(rectMenuSelectingConfirm, GUIContent.none);
+				bool buildClick = GUI.Button(rectMenuSelectingConfirm, GUIContent.none);
 				
-					if(teste)
+					if(buildClick)
 					{
 						
 						_contructManager.constructByTouch();
 					}
 						
 				GUI.DrawTexture(rectMenuSelectingCancel, buildButtonCancel.texture);
-				bool teste2 = GUI.Button(rectMenuSelectingCancel, GUIContent.none);
+				bool cancelClick = GUI.Button(rectMenuSelectingCancel, GUIContent.none);
 					
-					if(teste2)
+					if(cancelClick)
 					{
 						// Cancel goes back to the catalogue. setMenuBarStatus also stops the
 						// construction and sets the player idle.
@@ -2923,8 +2923,8 @@ public class UserInterface : MonoBehaviour
                         GUI.Label(rectBuildShowActionTexture, MainGame.locale.gameplay.menus.build_mode.hiring + "...", GUI.skin.customStyles[7]);
                     }
                     GUI.EndGroup();
-                    bool teste = GUI.Button(rectBuildShowActionHire, GUIContent.none);
-                    if (teste && !buildToShow.isHiring)
+                    bool hireClick = GUI.Button(rectBuildShowActionHire, GUIContent.none);
+                    if (hireClick && !buildToShow.isHiring)
                     {
                         _audioManager.playFx(AudioManager.FxType.clickButton);
                         Alert confirm = new Alert(MainGame.locale.gameplay.general.alerts[18], 1);
