@@ -64,8 +64,8 @@ public class ResearchManager : MonoBehaviour
         if (GetComponent<GameManager>().buildType == GameManager.BuildStyleType.demo)
             return;
 
-        var serializer = new XmlSerializer(typeof(ResearchData));
-        var data = (ResearchData)serializer.Deserialize(new StringReader(Resources.Load<TextAsset>("research").text));
+        XmlSerializer serializer = new XmlSerializer(typeof(ResearchData));
+        ResearchData data = (ResearchData)serializer.Deserialize(new StringReader(Resources.Load<TextAsset>("research").text));
         precreated = data.researches;
         foreach (Research r in precreated)
         {

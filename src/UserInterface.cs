@@ -441,12 +441,12 @@ public class UserInterface : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        _gameManager = base.GetComponent<GameManager>();
-        _contructManager = base.GetComponent<ConstructManager>();
-        _infoManager = base.GetComponent<InfoManager>();
-        _buildManager = base.GetComponent<BuildManager>();
-        _audioManager = base.GetComponent<AudioManager>();
-        _researchManager = base.GetComponent<ResearchManager>();
+        _gameManager = GetComponent<GameManager>();
+        _contructManager = GetComponent<ConstructManager>();
+        _infoManager = GetComponent<InfoManager>();
+        _buildManager = GetComponent<BuildManager>();
+        _audioManager = GetComponent<AudioManager>();
+        _researchManager = GetComponent<ResearchManager>();
 
         // Must run before any fixImage2D or eW/eH call, since those depend on the needFixTexture
         // state it decides.
@@ -1164,7 +1164,7 @@ public class UserInterface : MonoBehaviour
     /// </summary>
     private void OnGUIBoxesTutorial()
     {
-        if (menuBarStatus != UserInterface.MenuBarStatusType.settings)
+        if (menuBarStatus != MenuBarStatusType.settings)
         {
             boxStatusType = BoxStatus.none;
             return;
@@ -1779,7 +1779,7 @@ public class UserInterface : MonoBehaviour
                                         // For example, started at 10 s with timeToComplete 40, at
                                         // 30 s this shows 50%. The value is not clamped and can
                                         // pass 100% before the manager clears it.
-                                        int porcentPass = Mathf.RoundToInt((Time.time - researchResult.timeStarted) / (researchResult.timeToComplete * 1f) * 100);
+                                        int porcentPass = Mathf.RoundToInt((Time.time - researchResult.timeStarted) / researchResult.timeToComplete * 100);
                                         GUI.Label(rectBoxesResearchItem, MainGame.locale.gameplay.general.researches[_researchManager.precreated[i].id] + "\n" + MainGame.locale.gameplay.menus.boxes.researching + ": " + porcentPass.ToString() + "%", GUI.skin.customStyles[1]);
                                         counterResearch++;
                                     }
@@ -2170,9 +2170,9 @@ public class UserInterface : MonoBehaviour
 		
 		// Zero and negative balances use style 7 instead of 3.
 		if(MainGame.globalMoney > 0)
-		GUI.Label(rectTimerBoxMoneyLabel, globalMoneySymbol + string.Empty + MainGame.globalMoney.ToString(), GUI.skin.customStyles[3]);
+		GUI.Label(rectTimerBoxMoneyLabel, globalMoneySymbol + MainGame.globalMoney, GUI.skin.customStyles[3]);
 		else
-		GUI.Label(rectTimerBoxMoneyLabel, globalMoneySymbol + string.Empty + MainGame.globalMoney.ToString(), GUI.skin.customStyles[7]);
+		GUI.Label(rectTimerBoxMoneyLabel, globalMoneySymbol + MainGame.globalMoney, GUI.skin.customStyles[7]);
 		
 		
 		string showDay = TimerManager.day.ToString();
@@ -2724,7 +2724,7 @@ public class UserInterface : MonoBehaviour
             GUI.Label(rectBuildShowTitleStatus, "status: " + showAction, GUI.skin.customStyles[1]);
 
             // For example, 15 s into a 60 s reform shows 25%. The value is not clamped.
-            int porcent = Mathf.RoundToInt(((Time.time - buildToShow.timeStartConstruct) / (timeTotal * 1f)) * 100);
+            int porcent = Mathf.RoundToInt((Time.time - buildToShow.timeStartConstruct) / timeTotal * 100);
 
             GUI.Label(rectBuildShowProgress, porcent.ToString() + "%", GUI.skin.customStyles[2]);
 
@@ -2831,7 +2831,7 @@ public class UserInterface : MonoBehaviour
                 {
                     // For example, stock 30 of maxStock 120 gives 25%. A maxStock of 0 gives a
                     // non-finite ratio.
-                    porcentStock = Mathf.RoundToInt(((buildToShow.stock * 1f) / (buildToShow.maxStock * 1f)) * 100);
+                    porcentStock = Mathf.RoundToInt(buildToShow.stock * 1f / buildToShow.maxStock * 100);
                     showCompleteData += MainGame.locale.gameplay.menus.general.stock + ": " + porcentStock + "% (" + buildToShow.stock + "/" + buildToShow.maxStock + ")\n";
                 }
 
@@ -2952,8 +2952,8 @@ public class UserInterface : MonoBehaviour
                             // Integer division: a unit costs a third of the first price level,
                             // rounded down. For example, price 10 gives 3, and 20 missing units
                             // show 60.
-                            int priceRestock = Mathf.RoundToInt((buildToShow.properties.prices[0] / 3));
-                            int totalRestock = (buildToShow.maxStock - buildToShow.stock);
+                            int priceRestock = buildToShow.properties.prices[0] / 3;
+                            int totalRestock = buildToShow.maxStock - buildToShow.stock;
                             GUI.Label(rectBuildShowActionCost, showPriceActions + ": " + globalMoneySymbol + ((priceRestock * totalRestock).ToString()), GUI.skin.customStyles[6]);
                         }
                         else
